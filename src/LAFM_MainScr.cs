@@ -1,15 +1,6 @@
 using System;
 using UnityEngine;
 
-[Serializable]
-public enum E_lafm_side
-{
-    Left_right,
-	Right_left,
-    Down_up,
-	Up_down
-}
-
 public class LAFM_MainScr : MonoBehaviour
 {
     public float V_vol_level_sv
