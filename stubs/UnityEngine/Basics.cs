@@ -82,11 +82,6 @@ namespace UnityEngine
 			this.b = b;
 			this.a = a;
 		}
-
-		public override string ToString()
-		{
-			return string.Format("RGBA({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", this.r, this.g, this.b, this.a);
-		}
 	}
 
 	public static class Mathf
