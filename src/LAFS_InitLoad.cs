@@ -13,11 +13,12 @@ public class LAFS_InitLoad : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Press is received but does nothing yet; the assigned panel and button are unused.
+	/// A press opens the browser for the pad.
 	/// </summary>
 	void OnPress (bool pressed)
 	{
 		if(pressed){
+			Obj_LAFS_main.GetComponent<LAFS_MainScr>().Init(Obj_playButton);
 		}
 	}
 

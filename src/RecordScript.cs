@@ -70,6 +70,7 @@ public class RecordScript : MonoBehaviour
 		public void OnPress (bool pressed)
 		{	
 				if (pressed) {       
+						RecButton ();
 				}
 		}
 
