@@ -111,6 +111,10 @@ public static class Program
 	{
 		StringBuilder line = new StringBuilder(new string(' ', depth * 2) + gameObject.name);
 		Add(line, "active", gameObject.activeInHierarchy);
+		if (gameObject.transform.localRotation.eulerAngles.z != 0f)
+		{
+			Add(line, "angle", gameObject.transform.localRotation.eulerAngles.z);
+		}
 		UISprite sprite = gameObject.GetComponent<UISprite>();
 		if (sprite != null && sprite.spriteName != null)
 		{
