@@ -153,7 +153,10 @@ public static class Scene
 	/// </summary>
 	private static void Knob(string name, GameObject parent, float value)
 	{
-		Touchable("Texture", Make("Krut1", Make(name, parent))).AddComponent<UIFader>().value = value;
+		UIFader fader = Touchable("Texture", Make("Krut1", Make(name, parent))).AddComponent<UIFader>();
+		fader.value = value;
+		fader.angleAt0 = 150f;
+		fader.angleAt1 = -150f;
 	}
 
 	/// <summary>
