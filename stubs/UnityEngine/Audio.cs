@@ -245,12 +245,16 @@ namespace UnityEngine
 
 		public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
 		{
-			ISampleProvider file = new WaveFileReader(deviceName ?? devices[0]).ToSampleProvider();
-			if (file.WaveFormat.SampleRate != frequency)
+			AudioClip sound;
+			using (WaveFileReader reader = new WaveFileReader(deviceName ?? devices[0]))
 			{
-				file = new WdlResamplingSampleProvider(file, frequency);
+				ISampleProvider file = reader.ToSampleProvider();
+				if (file.WaveFormat.SampleRate != frequency)
+				{
+					file = new WdlResamplingSampleProvider(file, frequency);
+				}
+				sound = AudioClip.FromSamples("Microphone", file);
 			}
-			AudioClip sound = AudioClip.FromSamples("Microphone", file);
 			input = new float[sound.samples];
 			for (int i = 0; i < input.Length; i++)
 			{
