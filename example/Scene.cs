@@ -27,6 +27,9 @@ public static class Scene
 		{
 			Track("Track" + i, scroll, recorder);
 		}
+		RecordScript record = camera.GetComponent<RecordScript>();
+		record.My_Clip = Clip("RecordClip");
+		record.WR = GameObject.Find("Track1/WaveVisual").GetComponent<WaveRenderer>();
 		Knob("GlobVolSlider", main, 1f);
 		Button("PlayAllButton", main, true).AddComponent<StateOfTheElement>().gameObject.AddComponent<PlayAllButton>();
 		Button("StopAllButton", main, true).AddComponent<StateOfTheElement>();

@@ -96,7 +96,8 @@ public class JobTests
         AudioClip shot = AudioClip.Create("Shot", 2205, 1, 44100, false, false);
         shot.SetData(Stage.Tone(2205, 0.5f), 0);
         Stage.Find("OneShot").audio.clip = shot;
-        Stage.Do("press RecordButton", "press OneShot", "wait 1.2", "press RecordButton");
+        string output = Stage.Output("press RecordButton", "press OneShot", "wait 1.2", "press RecordButton");
+        Assert.DoesNotContain("Exception", output);
 
         byte[] file = File.ReadAllBytes(Path.Combine(Stage.Folder, "temp.wav"));
         Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(file, 0, 4));

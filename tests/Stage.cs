@@ -44,13 +44,15 @@ public static class Stage
     }
 
     /// <summary>
-    /// What the commands print.
+    /// What the commands print, errors included.
     /// </summary>
     public static string Output(params string[] commands)
     {
         TextWriter console = Console.Out;
+        TextWriter error = Console.Error;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
+        Console.SetError(output);
         try
         {
             Do(commands);
@@ -58,6 +60,7 @@ public static class Stage
         finally
         {
             Console.SetOut(console);
+            Console.SetError(error);
         }
         return output.ToString();
     }
