@@ -12,7 +12,7 @@ public class RuleTests
     public void WithoutAMicrophoneNothingIsRecorded()
     {
         Stage.Start();
-        string output = Stage.Output("press Track1/Button3(Rec)", "release Track1/Button3(Rec)", "wait 1", "press Track1/Button3(Rec)", "release Track1/Button3(Rec)");
+        string output = Stage.RecordTake(1f);
         Assert.Contains("Microphone not Connected", output);
         Assert.Null(Stage.Find("Track1/Button3(Rec)").audio.clip);
         Assert.False(Stage.Find("Recorder").GetComponent<LAFM_MainScr>().isRecording_sv);

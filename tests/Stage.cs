@@ -85,9 +85,10 @@ public static class Stage
 
     /// <summary>
     /// Records a take of the microphone on Track1, as a person does: press, release, wait, press.
+    /// Returns what it printed.
     /// </summary>
-    public static void RecordTake(float seconds)
+    public static string RecordTake(float seconds)
     {
-        Do("press Track1/Button3(Rec)", "release Track1/Button3(Rec)", "wait " + seconds, "press Track1/Button3(Rec)", "release Track1/Button3(Rec)");
+        return Output("press Track1/Button3(Rec)", "release Track1/Button3(Rec)", "wait " + seconds, "press Track1/Button3(Rec)", "release Track1/Button3(Rec)");
     }
 }
