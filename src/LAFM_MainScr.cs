@@ -102,9 +102,9 @@ public class LAFM_MainScr : MonoBehaviour
 				this.Obj_ProgressBar.GetComponent<UIWidget>().alpha = 1f;
 			}
 			this.position = 0;
-			// A looping clip acts as a ring buffer. The (int) cast truncates, so 15.5 s records
-			// into 15 s.
-			this._clip = Microphone.Start(this.deviceName, true, (int)this.V_time_max, 44100);
+			// A looping clip acts as a ring buffer. It is rounded up to whole seconds, so 15.5 s
+			// records into 16 s and does not wrap.
+			this._clip = Microphone.Start(this.deviceName, true, Mathf.CeilToInt(this.V_time_max), 44100);
 			iPhoneSpeaker.ForceToSpeaker();
 			this.isRecording = true;
 			this.V_time = Time.time;
@@ -195,7 +195,7 @@ public class LAFM_MainScr : MonoBehaviour
 		}
 		if (this.isRecording)
 		{
-			// Stops once elapsed time passes V_time_max, the length of the looping clip.
+			// Stops once elapsed time passes V_time_max, before the looping clip wraps.
 			if (Time.time - this.V_time > this.V_time_max)
 			{
 				this.FinishRec();
@@ -220,7 +220,7 @@ public class LAFM_MainScr : MonoBehaviour
 					this.Obj_ProgressBar.GetComponent<UIWidget>().bottomAnchor.relative = 1f - (0.2f + 0.8f * ((Time.time - this.V_time) / this.V_time_max));
 				}
 			}
-			if (this.isVolAnalyze)
+			if (this.isVolAnalyze || this.V_timeout != 0f)
 			{
 				this.position = Microphone.GetPosition(this.deviceName);
 				// Reads the sample_size samples ending at the write position. A negative start
@@ -257,7 +257,7 @@ public class LAFM_MainScr : MonoBehaviour
 						this.average_volume = 0f;
 					}
 				}
-				if (this.Obj_VolAnalyze != null)
+				if (this.isVolAnalyze && this.Obj_VolAnalyze != null)
 				{
 					if (this.Ev_side_VolAnalyze == E_lafm_side.Left_right)
 					{
@@ -277,8 +277,8 @@ public class LAFM_MainScr : MonoBehaviour
 					}
 				}
 			}
-			// average_volume updates only when isVolAnalyze is set. The timer restarts whenever
-			// the level reaches V_timeout_vol.
+			// average_volume updates when isVolAnalyze or the silence timeout is set. The timer
+			// restarts whenever the level reaches V_timeout_vol.
 			if (this.V_timeout != 0f)
 			{
 				if (this.average_volume < this.V_timeout_vol)

@@ -91,12 +91,22 @@ public class LAFS_MainScr : MonoBehaviour
 	}
 
     /// <summary>
-    /// A path that does not exist changes nothing, so the previous listing and saved path stay.
+    /// A path that does not exist, or whose listing is denied, changes nothing, so the previous
+    /// listing and saved path stay.
     /// </summary>
     public void LoadFileSystem(string V_path)
 	{
 		if (System.IO.Directory.Exists(V_path))
 		{
+			string[] directories;
+			try
+			{
+				directories = System.IO.Directory.GetDirectories(V_path);
+			}
+			catch (UnauthorizedAccessException)
+			{
+				return;
+			}
 			this.Obj_panel.transform.FindChild("LAFS_UpperPanel").FindChild("LAFS_label_way").GetComponent<UILabel>().text = V_path;
 			PlayerPrefs.SetString("LAFS_path", V_path);
 			this.V_current_path = V_path;
@@ -105,7 +115,6 @@ public class LAFS_MainScr : MonoBehaviour
 			int length = V_path.Length;
 			this.ClearFileBrowser();
 			GameObject gameObject;
-			string[] directories = System.IO.Directory.GetDirectories(V_path);
 			for (int i = 0; i < directories.Length; i++)
 			{
 				// At most 100 folders are listed. At most 300 files are examined, counted before

@@ -5,8 +5,8 @@ public class Pathlabel : MonoBehaviour
 {
     private void Start()
 	{
-		// Set once at start: the Music folder path with "/temp.wav" appended.
-		base.GetComponent<UILabel>().text = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) + "/temp.wav";
+		// Set once at start: where RecordScript writes temp.wav.
+		base.GetComponent<UILabel>().text = Application.persistentDataPath + "/temp.wav";
 	}
 
     private void Update()

@@ -236,8 +236,9 @@ public class RecordScript : MonoBehaviour
 				int rescaleFactor = 32767; //to convert float to Int16
 		  
 				for (int i = 0; i<dataSource.Length; i++) {
-						// Assumes samples in -1 to 1. For example, 0.5 becomes 16383.
-						intData [i] = (short)(dataSource [i] * rescaleFactor);
+						// Clipped to -1 to 1 first, so a louder sample does not wrap. For example,
+						// 0.5 becomes 16383.
+						intData [i] = (short)(Mathf.Clamp (dataSource [i], -1f, 1f) * rescaleFactor);
 						byte[] byteArr = new byte[2];
 						// Written in machine byte order, which must be little-endian for WAV.
 						byteArr = System.BitConverter.GetBytes (intData [i]);

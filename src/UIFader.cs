@@ -21,8 +21,9 @@ public class UIFader : MonoBehaviour {
 	}
 	
 	void OnDrag( Vector2 delta ){
-		// The vertical sign sets the direction. 200 pixels of drag span the full 0 to 1 range.
-		value += delta.magnitude * DRAG_SCALE * Mathf.Sign(delta.y);
+		// The vertical sign sets the direction, and a purely horizontal drag leaves the value. 200
+		// pixels of drag span the full 0 to 1 range.
+		value += delta.magnitude * DRAG_SCALE * System.Math.Sign(delta.y);
 		if(value > 1){
 			value = 1;
 		}

@@ -38,6 +38,27 @@ public class RuleTests
     }
 
     [Fact]
+    public void ATakeStopsItselfAfterSilenceOrAtItsLongestWithAllItsSound()
+    {
+        Stage.Start(Stage.Tone(44100, 0.5f).Concat(new float[132300]).ToArray());
+        LAFM_MainScr recorder = Stage.Find("Recorder").GetComponent<LAFM_MainScr>();
+        recorder.V_timeout = 0.5f;
+        Stage.Do("press Track1/Button3(Rec)", "release Track1/Button3(Rec)", "wait 4");
+        Assert.False(recorder.isRecording_sv);
+        Assert.InRange(Stage.Find("Track1/Button3(Rec)").audio.clip.samples, 44000, 44100);
+
+        float[] tone = Stage.Tone(88200, 0.5f);
+        Stage.Start(tone);
+        Stage.Find("Recorder").GetComponent<LAFM_MainScr>().V_time_max = 1.5f;
+        Stage.Do("press Track1/Button3(Rec)", "release Track1/Button3(Rec)", "wait 2");
+        AudioClip take = Stage.Find("Track1/Button3(Rec)").audio.clip;
+        float[] samples = new float[take.samples];
+        take.GetData(samples, 0);
+        Assert.InRange(samples.Length, 64000, 67000);
+        Assert.Equal(tone[30000], samples[30000], 3);
+    }
+
+    [Fact]
     public void TheBrowserListsFoldersFirstThenWavAndMp3ByTheirLastThreeLetters()
     {
         Stage.Start();

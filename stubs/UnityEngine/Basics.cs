@@ -105,6 +105,11 @@ namespace UnityEngine
 		{
 			return f >= 0f ? 1f : -1f;
 		}
+
+		public static int CeilToInt(float f)
+		{
+			return (int)Math.Ceiling(f);
+		}
 	}
 
 	public static class Time
