@@ -18,7 +18,7 @@ public class LAFM_MainScr : MonoBehaviour
     {
         get
         {
-            return (float)this.V_samp_pass / 44100f;
+            return this.V_samp_pass / 44100f;
         }
         set
         {
@@ -30,7 +30,7 @@ public class LAFM_MainScr : MonoBehaviour
     {
         get
         {
-            return (float)this.V_samp_smooth_start / 44100f;
+            return this.V_samp_smooth_start / 44100f;
         }
         set
         {
@@ -42,7 +42,7 @@ public class LAFM_MainScr : MonoBehaviour
     {
         get
         {
-            return (float)this.V_samp_smooth_fin / 44100f;
+            return this.V_samp_smooth_fin / 44100f;
         }
         set
         {
@@ -166,7 +166,7 @@ public class LAFM_MainScr : MonoBehaviour
 	{
 		if (GlobalVariabels.TimerIsActive)
 		{
-			GlobalVariabels.TimerForLine += 1f * Time.deltaTime;
+			GlobalVariabels.TimerForLine += Time.deltaTime;
 		}
 		if (this.isVolAnalyze && this.Obj_VolAnalyze != null)
 		{
@@ -225,29 +225,29 @@ public class LAFM_MainScr : MonoBehaviour
 				this.position = Microphone.GetPosition(this.deviceName);
 				// Reads the sample_size samples ending at the write position. A negative start
 				// wraps to the clip's end because the clip loops.
-				int num = this.position - this.sample_size;
-				if (num < 0)
+				int start = this.position - this.sample_size;
+				if (start < 0)
 				{
-					num += this._clip.samples;
+					start += this._clip.samples;
 				}
-				float[] array = new float[this.sample_size];
-				this._clip.GetData(array, num);
-				float num2 = 0f;
+				float[] samples = new float[this.sample_size];
+				this._clip.GetData(samples, start);
+				float sum = 0f;
 				for (int i = 0; i < this.sample_size; i++)
 				{
-					num2 += array[i] * array[i];
+					sum += samples[i] * samples[i];
 				}
 				// RMS mapped through 20*log10(rms+1) and clamped to 1. An rms of 0.1 gives about
 				// 0.83, and about 0.122 or more gives 1.
-				float num3 = Mathf.Log10(Mathf.Sqrt(num2 / (float)this.sample_size) + 1f) * 20f;
-				if (num3 > 1f)
+				float level = Mathf.Log10(Mathf.Sqrt(sum / this.sample_size) + 1f) * 20f;
+				if (level > 1f)
 				{
-					num3 = 1f;
+					level = 1f;
 				}
 				// Peak hold: the level rises at once and falls 0.01 per frame.
-				if (this.average_volume < num3)
+				if (this.average_volume < level)
 				{
-					this.average_volume = num3;
+					this.average_volume = level;
 				}
 				else
 				{
@@ -317,66 +317,66 @@ public class LAFM_MainScr : MonoBehaviour
     /// </summary>
     private void CutClip()
 	{
-		int num = -1;
-		int num2 = -1;
-		float[] array = new float[this._clip.samples * this._clip.channels];
-		this._clip.GetData(array, 0);
-		for (int i = 0; i < array.Length; i++)
+		int first = -1;
+		int end = -1;
+		float[] samples = new float[this._clip.samples * this._clip.channels];
+		this._clip.GetData(samples, 0);
+		for (int i = 0; i < samples.Length; i++)
 		{
-			if (array[i] != 0f)
+			if (samples[i] != 0f)
 			{
-				if (num == -1)
+				if (first == -1)
 				{
-					num = i;
+					first = i;
 				}
 			}
-			else if (num != -1 && i > 100)
+			else if (first != -1 && i > 100)
 			{
-				float num3 = 0f;
-				for (int j = 0; i + j < array.Length; j++)
+				float next = 0f;
+				for (int j = 0; i + j < samples.Length; j++)
 				{
-					if (array[i + j] != 0f)
+					if (samples[i + j] != 0f)
 					{
-						num3 = array[i + j];
+						next = samples[i + j];
 						break;
 					}
 				}
-				if (num3 == 0f)
+				if (next == 0f)
 				{
-					num2 = i;
+					end = i;
 					break;
 				}
 			}
 		}
-		if (num != -1)
+		if (first != -1)
 		{
-			if (num2 == -1)
+			if (end == -1)
 			{
-				num2 = array.Length;
+				end = samples.Length;
 			}
-			float[] array2 = new float[num2 - num];
-			for (int k = 0; k < array2.Length; k++)
+			float[] cut = new float[end - first];
+			for (int k = 0; k < cut.Length; k++)
 			{
-				array2[k] = array[num + k];
+				cut[k] = samples[first + k];
 				// Fade-in: the first 2500 samples are muted, then a linear ramp runs over 15000
 				// samples. At k=10000 the factor is 0.5; at 17500 it is 1.
 				if (k < 2500)
 				{
-					array2[k] = 0f;
+					cut[k] = 0f;
 				}
 				else if (k < 17500)
 				{
-					array2[k] = array2[k] * (1f - (15000f - ((float)k - 2500f)) / 15000f);
+					cut[k] = cut[k] * (1f - (15000f - (k - 2500f)) / 15000f);
 				}
 				// Fade-out over the last 5000 samples, factor (length-k)/5000. On takes under
 				// 17500 samples the fade-in and fade-out overlap.
-				if (k > array2.Length - 5000)
+				if (k > cut.Length - 5000)
 				{
-					array2[k] = array2[k] * (((float)array2.Length - (float)k) / 5000f);
+					cut[k] = cut[k] * ((cut.Length - (float)k) / 5000f);
 				}
 			}
-			this.clip = AudioClip.Create("NewClip", array2.Length, this._clip.channels, this._clip.frequency, false, false);
-			this.clip.SetData(array2, 0);
+			this.clip = AudioClip.Create("NewClip", cut.Length, this._clip.channels, this._clip.frequency, false, false);
+			this.clip.SetData(cut, 0);
 		}
 	}
 
@@ -386,31 +386,31 @@ public class LAFM_MainScr : MonoBehaviour
     /// </summary>
     private void GetMicrophoneData()
 	{
-		int num = 128;
-		float[] array = new float[num];
-		int num2 = Microphone.GetPosition(this.deviceName) - (num + 1);
-		if (num2 < 0)
+		int count = 128;
+		float[] samples = new float[count];
+		int start = Microphone.GetPosition(this.deviceName) - (count + 1);
+		if (start < 0)
 		{
-			num2 = 0;
+			start = 0;
 		}
-		this._clip.GetData(array, num2);
-		float num3 = 0f;
-		for (int i = 0; i < num; i++)
+		this._clip.GetData(samples, start);
+		float peak = 0f;
+		for (int i = 0; i < count; i++)
 		{
-			float num4 = array[i] * array[i];
-			if (num3 < num4)
+			float square = samples[i] * samples[i];
+			if (peak < square)
 			{
-				num3 = num4;
+				peak = square;
 			}
 		}
-		num3 *= 10f;
-		if (num3 > 1f)
+		peak *= 10f;
+		if (peak > 1f)
 		{
-			num3 = 1f;
+			peak = 1f;
 		}
-		if (this.V_vol_level < num3)
+		if (this.V_vol_level < peak)
 		{
-			this.V_vol_level = num3;
+			this.V_vol_level = peak;
 		}
 	}
 
