@@ -114,7 +114,7 @@ public class LAFS_MainScr : MonoBehaviour
 			// the name is "Music". This assumes V_path ends with a separator.
 			int length = V_path.Length;
 			this.ClearFileBrowser();
-			GameObject gameObject;
+			GameObject element;
 			for (int i = 0; i < directories.Length; i++)
 			{
 				// At most 100 folders are listed. At most 300 files are examined, counted before
@@ -128,8 +128,8 @@ public class LAFS_MainScr : MonoBehaviour
 				{
 					V_path_s += directories[i][j];
 				}
-				gameObject = this.Obj_main.GetComponent<LAFS_SliderSystem>().AddElement(false);
-				gameObject.GetComponent<LAFS_slider_element>().SetPath(directories[i], V_path_s, string.Empty, true);
+				element = this.Obj_main.GetComponent<LAFS_SliderSystem>().AddElement(false);
+				element.GetComponent<LAFS_slider_element>().SetPath(directories[i], V_path_s, string.Empty, true);
 			}
 			string[] files = System.IO.Directory.GetFiles(V_path);
 			for (int k = 0; k < files.Length; k++)
@@ -138,22 +138,22 @@ public class LAFS_MainScr : MonoBehaviour
 				{
 					break;
 				}
-				string V_path_s2 = string.Empty;
+				string V_path_s = string.Empty;
 				for (int l = length; l < files[k].Length; l++)
 				{
-					V_path_s2 += files[k][l];
+					V_path_s += files[k][l];
 				}
-				string text = string.Empty;
+				string extension = string.Empty;
 				// The extension is the last three characters, compared case-sensitively, so
 				// "a.MP3" is not listed.
 				for (int m = 0; m < 3; m++)
 				{
-					text += files[k][files[k].Length - 3 + m];
+					extension += files[k][files[k].Length - 3 + m];
 				}
-				if (text == "wav" || text == "mp3")
+				if (extension == "wav" || extension == "mp3")
 				{
-					gameObject = this.Obj_main.GetComponent<LAFS_SliderSystem>().AddElement(false);
-					gameObject.GetComponent<LAFS_slider_element>().SetPath(files[k], V_path_s2, text, false);
+					element = this.Obj_main.GetComponent<LAFS_SliderSystem>().AddElement(false);
+					element.GetComponent<LAFS_slider_element>().SetPath(files[k], V_path_s, extension, false);
 				}
 			}
 			this.Obj_main.GetComponent<LAFS_SliderSystem>().V_up_time_sv = 2;
@@ -162,35 +162,35 @@ public class LAFS_MainScr : MonoBehaviour
 
     private void ClearFileBrowser()
 	{
-		GameObject gameObject = this.Obj_main.transform.FindChild("LAFS_slider_Anchor").gameObject;
+		GameObject anchor = this.Obj_main.transform.FindChild("LAFS_slider_Anchor").gameObject;
 		// Destroy takes effect at the end of the frame, so childCount stays fixed during this loop
 		// and every child is removed.
-		for (int i = 0; i < gameObject.transform.childCount; i++)
+		for (int i = 0; i < anchor.transform.childCount; i++)
 		{
-			UnityEngine.Object.Destroy(gameObject.transform.GetChild(i).gameObject);
+			UnityEngine.Object.Destroy(anchor.transform.GetChild(i).gameObject);
 		}
 		this.Obj_main.GetComponent<LAFS_SliderSystem>().SliderUp(true, 1f, 0f);
 	}
 
     public void GoBackFolder()
 	{
-		int num = 0;
+		int separator = 0;
 		// The search starts at Length-2 to skip the trailing separator. "/sdcard/Music/" finds
 		// index 7 and gives "/sdcard/".
 		for (int i = this.V_current_path.Length - 2; i >= 0; i--)
 		{
 			if (this.V_current_path[i] == '\\' || this.V_current_path[i] == '/')
 			{
-				num = i;
+				separator = i;
 				break;
 			}
 		}
 		// A separator at index 0 or 1 means there is no parent to keep. On Android this jumps to
 		// "/"; elsewhere the folder stays as it is.
-		if (num > 1)
+		if (separator > 1)
 		{
 			string V_path = string.Empty;
-			for (int j = 0; j <= num; j++)
+			for (int j = 0; j <= separator; j++)
 			{
 				V_path += this.V_current_path[j];
 			}
@@ -198,8 +198,7 @@ public class LAFS_MainScr : MonoBehaviour
 		}
 		else if (Application.platform == RuntimePlatform.Android)
 		{
-			string V_path2 = "/";
-			this.LoadFileSystem(V_path2);
+			this.LoadFileSystem("/");
 		}
 	}
 
