@@ -32,7 +32,7 @@ public class LAFM_ButtonSample : MonoBehaviour
         }
         if (startTimer)
         {
-            GlobalVariabels.savedClipTime += Time.deltaTime * 1f; 
+            GlobalVariabels.savedClipTime += Time.deltaTime; 
         }
 		// A long hold re-records only when no recording is running.
 		if (this.isPressed && Time.time - this.V_Timer > this.V_timer_reload && !this.Obj_LAFM.GetComponent<LAFM_MainScr>().isRecording_sv)
@@ -48,7 +48,7 @@ public class LAFM_ButtonSample : MonoBehaviour
         }
         if (this.timerTrigger)
         {
-            personalTimer += 1f*Time.deltaTime;
+            personalTimer += Time.deltaTime;
         }
         // After 160 s this simulates a press and release on both scripts, which stops a running
         // take. personalTimer is reset only in that stop branch.

@@ -23,7 +23,7 @@ public class PlayButton : MonoBehaviour
 				if (GetComponent<StateOfTheElement>().ElementIsActive) {             
 						// Counts play time in seconds while active. Reaching the clip length
 						// restarts the loop further down.
-						timeOfClipPosition += 1 * Time.deltaTime;  //увеличиваем позицию полоски прогресса
+						timeOfClipPosition += Time.deltaTime;  //увеличиваем позицию полоски прогресса
 				}
 				// Any change of the Play All state, on or off, counts. The stop press resets
 				// SavedTimeClip to 0, so the following press plays from the start. The
