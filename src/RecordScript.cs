@@ -99,8 +99,8 @@ public class RecordScript : MonoBehaviour
 						WriteHeader ();
 						recOutput = !recOutput;
 						// WriteHeader has already closed the stream, so the file can be deleted.
-						if (System.IO.File.Exists (Application.persistentDataPath + "/temp.wav")) {
-								System.IO.File.Delete (Application.persistentDataPath + "/temp.wav");
+						if (System.IO.File.Exists (filePath + "/" + fileName)) {
+								System.IO.File.Delete (filePath + "/" + fileName);
 						}
 				}
 		}
@@ -182,7 +182,7 @@ public class RecordScript : MonoBehaviour
 		/// A ring of 30 blocks, each up to 2048 samples, so a block longer than 2048 overflows.
 		/// Stereo blocks of 1024 frames at 44100 Hz give 29 × 1024 / 44100 ≈ 0.67 s of delay.
 		/// </summary>
-		float[,] OldData = new float[30, 2048];
+		float[,] OldData = new float[ti, 2048];
 		private const int ti = 30; //ti*BufferSize - задержка эхо
 		private int V_fx_timer = 0;
 		public  bool isSuperEffect=false;
@@ -239,9 +239,8 @@ public class RecordScript : MonoBehaviour
 						// Clipped to -1 to 1 first, so a louder sample does not wrap. For example,
 						// 0.5 becomes 16383.
 						intData [i] = (short)(Mathf.Clamp (dataSource [i], -1f, 1f) * rescaleFactor);
-						byte[] byteArr = new byte[2];
 						// Written in machine byte order, which must be little-endian for WAV.
-						byteArr = System.BitConverter.GetBytes (intData [i]);
+						byte[] byteArr = System.BitConverter.GetBytes (intData [i]);
 						byteArr.CopyTo (bytesData, i * 2);
 				}
 		  
